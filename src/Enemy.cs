@@ -26,7 +26,7 @@ public class Enemy : MonoBehaviour
 
     private void Awake() {
         animator = GetComponent<Animator>();
-        targetWaypoint = UnityEngine.Random.Range(0,waypoints.Length -1);
+        targetWaypoint = UnityEngine.Random.Range(0,waypoints.Length);
     }
     void Start()
     {

@@ -19,7 +19,7 @@ public class GroundCheck : MonoBehaviour
 
     private void LateUpdate()
     {
-        bool grounded = Physics.Raycast(RaycastOrigin, Vector3.down, distanceThreshold * 2);
+        bool grounded = Physics.Raycast(RaycastOrigin, Vector3.down, RaycastDistance);
 
         // Grounded fires only on the air-to-ground transition, not on every grounded frame.
         if (grounded && !isGrounded)

@@ -1,0 +1,202 @@
+// Stand-in for the Unity engine, written for this project so that the game's scripts build and run
+// without Unity: game objects, components and the transform hierarchy. Not Unity's own code.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool destroyed;
+
+        public virtual string name { get; set; }
+
+        // As in Unity, a destroyed object counts as false.
+        public static implicit operator bool(Object obj) => (object)obj != null && !obj.destroyed;
+
+        public static void Destroy(Object obj)
+        {
+            obj.destroyed = true;
+            if (obj is Component component)
+            {
+                component.gameObject.components.Remove(component);
+                return;
+            }
+            GameObject gameObject = (GameObject)obj;
+            Host.objects.Remove(gameObject);
+            gameObject.transform.parent?.children.Remove(gameObject.transform);
+            foreach (Component each in gameObject.components)
+            {
+                each.destroyed = true;
+            }
+            foreach (Transform child in gameObject.transform.children.ToArray())
+            {
+                Destroy(child.gameObject);
+            }
+        }
+
+        public static T FindAnyObjectByType<T>() where T : Object
+        {
+            foreach (GameObject each in Host.objects)
+            {
+                T found = each.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+    }
+
+    public class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        bool active = true;
+
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+        public Transform transform { get; }
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            transform = AddComponent<Transform>();
+            Host.objects.Add(this);
+        }
+
+        public bool activeSelf => active;
+        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+        public void SetActive(bool value)
+        {
+            active = value;
+        }
+
+        public static GameObject Find(string name) => Host.objects.Find(o => o.name == name && o.activeInHierarchy);
+
+        public static GameObject FindWithTag(string tag) => Host.objects.Find(o => o.tag == tag && o.activeInHierarchy);
+
+        // Sends Reset, as the editor does when a component is added to a scene object.
+        public T AddComponent<T>() where T : Component, new()
+        {
+            T component = new T { gameObject = this };
+            components.Add(component);
+            Host.Send(component, "Reset");
+            return component;
+        }
+
+        public T GetComponent<T>()
+        {
+            foreach (Component each in components)
+            {
+                if (each is T found)
+                {
+                    return found;
+                }
+            }
+            return default;
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T found = t.gameObject.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return default;
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            T found = GetComponent<T>();
+            foreach (Transform child in transform.children)
+            {
+                if (found != null)
+                {
+                    break;
+                }
+                found = child.gameObject.GetComponentInChildren<T>();
+            }
+            return found;
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+        public Transform transform => gameObject.transform;
+        public string tag => gameObject.tag;
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
+
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
+        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+    }
+
+    public class Behaviour : Component
+    {
+        public bool enabled { get; set; } = true;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, started;
+    }
+
+    public class Transform : Component
+    {
+        internal readonly List<Transform> children = new List<Transform>();
+        Transform parentTransform;
+
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+
+        // Keeps the world position and rotation, as Unity's parent setter does.
+        public Transform parent
+        {
+            get => parentTransform;
+            set
+            {
+                Vector3 worldPosition = position;
+                Quaternion worldRotation = rotation;
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
+                value?.children.Add(this);
+                position = worldPosition;
+                rotation = worldRotation;
+            }
+        }
+
+        public Vector3 position
+        {
+            get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+            set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
+        }
+
+        public Quaternion rotation
+        {
+            get => parent == null ? localRotation : parent.rotation * localRotation;
+            set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class SerializeField : Attribute { }
+
+    public class TooltipAttribute : Attribute
+    {
+        public TooltipAttribute(string tooltip) { }
+    }
+
+    public class RangeAttribute : Attribute
+    {
+        public RangeAttribute(float min, float max) { }
+    }
+
+    public class ExecuteInEditMode : Attribute { }
+}
