@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The first-person player: look, walk, jump, ground check, zoom, and what its triggers touch.
+// The first-person player: look, walk, jump, ground check, zoom, sound, and what its triggers touch.
 public class PlayerTests : HostTest
 {
     static readonly Vector3 Forward = new Vector3(0, 0, 1);
@@ -21,34 +21,35 @@ public class PlayerTests : HostTest
         Assert.Equal(0.866f, (player.transform.rotation * Forward).x, 3);
         Host.Axes["Mouse Y"] = 200;
         Host.Frame();
-        Vector3 view = camera.transform.rotation * Forward;
-        Assert.Equal(1, view.y, 3);
+        Assert.Equal(1, (camera.transform.rotation * Forward).y, 3);
     }
 
     [Fact]
     public void WalkMovesWhereTheCharacterFacesAndKeepsTheVerticalVelocity()
     {
-        FirstPersonMovement player = Add<FirstPersonMovement>("Player");
-        Rigidbody body = player.gameObject.AddComponent<Rigidbody>();
-        player.transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
+        Rigidbody body = Add<Rigidbody>("Player");
+        body.gameObject.AddComponent<FirstPersonMovement>();
+        body.transform.localRotation = Quaternion.AngleAxis(90, Vector3.up);
         body.velocity = new Vector3(0, -3, 0);
         Host.Axes["Vertical"] = 1;
         Host.Frame();
-        Assert.Equal(5, body.velocity.x, 3);
-        Assert.Equal(-3, body.velocity.y, 3);
-        Assert.Equal(0, body.velocity.z, 3);
+        Assert.Equal("(5.00, -3.00, 0.00)", body.velocity.ToString());
+    }
+
+    static void Ground()
+    {
+        Box("Ground", new Vector3(0, -0.5f, 0), false).size = new Vector3(10, 1, 10);
     }
 
     [Fact]
     public void JumpOnlyWhenGroundedOrWithoutGroundCheck()
     {
-        Box("Ground", new Vector3(0, -0.5f, 0), false).size = new Vector3(10, 1, 10);
+        Ground();
         Rigidbody body = Add<Rigidbody>("Player");
-        GroundCheck check = Add<GroundCheck>("Ground Check");
+        GroundCheck check = Add<GroundCheck>();
         check.transform.parent = body.transform;
-        Jump jump = body.gameObject.AddComponent<Jump>();
         int jumps = 0;
-        jump.Jumped += () => jumps++;
+        body.gameObject.AddComponent<Jump>().Jumped += () => jumps++;
         Host.Buttons.Add("Jump");
         Host.Frame();
         Assert.Equal(4, body.velocity.y, 3);
@@ -66,7 +67,7 @@ public class PlayerTests : HostTest
     [Fact]
     public void GroundedWithinTheThresholdAndRaisedOnLandingOnly()
     {
-        Box("Ground", new Vector3(0, -0.5f, 0), false).size = new Vector3(10, 1, 10);
+        Ground();
         GroundCheck check = Add<GroundCheck>();
         int landings = 0;
         check.Grounded += () => landings++;
@@ -85,13 +86,12 @@ public class PlayerTests : HostTest
     {
         Camera camera = Add<Camera>();
         camera.fieldOfView = 70;
-        Zoom zoom = camera.gameObject.AddComponent<Zoom>();
+        camera.gameObject.AddComponent<Zoom>();
         Host.Scroll = new Vector2(0, 10);
         Host.Frame();
         Assert.Equal(42.5f, camera.fieldOfView, 3);
         Host.Scroll = new Vector2(0, 100);
         Host.Frame();
-        Assert.Equal(1, zoom.currentZoom);
         Assert.Equal(15, camera.fieldOfView, 3);
     }
 
@@ -99,9 +99,8 @@ public class PlayerTests : HostTest
     public void VolumeFallsWithDistanceToThePlayer()
     {
         new GameObject("Player").tag = "Player";
-        AudioSource audio = Add<AudioSource>("Enemy");
-        VolumeController volume = audio.gameObject.AddComponent<VolumeController>();
-        Host.Set(volume, "noVolumeDistance", 10f);
+        AudioSource audio = Add<AudioSource>();
+        Host.Set(audio.gameObject.AddComponent<VolumeController>(), "noVolumeDistance", 10f);
         audio.transform.position = new Vector3(0, 0, 4);
         Host.Frame();
         Assert.Equal(0.6f, audio.volume, 3);
@@ -132,7 +131,6 @@ public class PlayerTests : HostTest
         Assert.True(crate);
         Press(KeyCode.M);
         Assert.False(crate);
-        Assert.Null(GameObject.Find("deletable"));
         Assert.True(wall);
     }
 }

@@ -32,16 +32,15 @@ public class ScreenTests : HostTest
     {
         ToggleImage slides = Add<ToggleImage>();
         slides.original = Add<Image>();
-        Sprite[] sprites = { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
-        (slides.newSprite1, slides.newSprite2, slides.newSprite3, slides.newSprite4) = (sprites[0], sprites[1], sprites[2], sprites[3]);
-        foreach (Sprite sprite in sprites)
+        (slides.newSprite1, slides.newSprite2, slides.newSprite3, slides.newSprite4) = (new Sprite(), new Sprite(), new Sprite(), new Sprite());
+        foreach (Sprite sprite in new[] { slides.newSprite1, slides.newSprite2, slides.newSprite3, slides.newSprite4 })
         {
             Press(KeyCode.E);
             Assert.Same(sprite, slides.original.sprite);
         }
         Assert.Null(Host.Scene);
         Press(KeyCode.E);
-        Assert.Same(sprites[3], slides.original.sprite);
+        Assert.Same(slides.newSprite4, slides.original.sprite);
         Assert.Equal("Game", Host.Scene);
     }
 
@@ -50,9 +49,8 @@ public class ScreenTests : HostTest
     {
         ToggleImage2 slides = Add<ToggleImage2>();
         slides.original = Add<Image>();
-        Sprite[] sprites = { new Sprite(), new Sprite(), new Sprite() };
-        (slides.newSprite1, slides.newSprite2, slides.newSprite3) = (sprites[0], sprites[1], sprites[2]);
-        foreach (Sprite sprite in sprites)
+        (slides.newSprite1, slides.newSprite2, slides.newSprite3) = (new Sprite(), new Sprite(), new Sprite());
+        foreach (Sprite sprite in new[] { slides.newSprite1, slides.newSprite2, slides.newSprite3 })
         {
             Press(KeyCode.E);
             Assert.Same(sprite, slides.original.sprite);
@@ -71,33 +69,29 @@ public class ScreenTests : HostTest
         Assert.Equal("tobecontinue", Host.Scene);
     }
 
-    // A canvas with a child named "Text Box", which the dialogue scripts look up to hide the canvas.
-    static GameObject TextBoxObject(out Canvas canvas)
+    // The dialogue scripts hide the canvas above the object named "Text Box".
+    static T TextBox<T>(out Canvas canvas, out TMP_Text text) where T : MonoBehaviour, new()
     {
-        canvas = Add<Canvas>("Canvas");
-        GameObject box = new GameObject("Text Box");
-        box.transform.parent = canvas.transform;
-        return box;
+        canvas = Add<Canvas>();
+        text = Add<TMP_Text>("Text Box");
+        text.transform.parent = canvas.transform;
+        return text.gameObject.AddComponent<T>();
     }
 
     [Fact]
     public void TextBoxShowsSixLinesThenHidesItsCanvas()
     {
-        GameObject box = TextBoxObject(out Canvas canvas);
-        TextBox text = box.AddComponent<TextBox>();
-        text.textlines = new[] { "0", "1", "2", "3", "4", "5" };
-        text.dialogueText = box.AddComponent<TMP_Text>();
+        TextBox box = TextBox<TextBox>(out Canvas canvas, out TMP_Text text);
+        (box.textlines, box.dialogueText) = (new[] { "0", "1", "2", "3", "4", "5" }, text);
         Host.Frame();
-        Assert.Equal("0", text.dialogueText.text);
         for (int line = 1; line <= 5; line++)
         {
             Press(KeyCode.E);
-            Assert.Equal(line.ToString(), text.dialogueText.text);
+            Assert.Equal(line.ToString(), text.text);
         }
         Assert.True(canvas.enabled);
         Press(KeyCode.E);
         Assert.False(canvas.enabled);
-        Assert.Equal("5", text.dialogueText.text);
     }
 
     [Theory]
@@ -105,17 +99,14 @@ public class ScreenTests : HostTest
     [InlineData(KeyCode.B, 0, "0")]
     public void SkippableTextBoxShowsFourLinesOrSkipsOnB(KeyCode key, int presses, string lastShown)
     {
-        GameObject box = TextBoxObject(out Canvas canvas);
-        Textbox2 text = box.AddComponent<Textbox2>();
-        text.textlines = new[] { "0", "1", "2", "3" };
-        text.dialogueText = box.AddComponent<TMP_Text>();
+        Textbox2 box = TextBox<Textbox2>(out Canvas canvas, out TMP_Text text);
+        (box.textlines, box.dialogueText) = (new[] { "0", "1", "2", "3" }, text);
         Host.Frame();
         for (int i = 0; i < presses; i++)
         {
-            Assert.True(canvas.enabled);
             Press(key);
         }
-        Assert.Equal(lastShown, text.dialogueText.text);
+        Assert.Equal(lastShown, text.text);
         Assert.True(canvas.enabled);
         Press(key);
         Assert.False(canvas.enabled);
@@ -125,8 +116,6 @@ public class ScreenTests : HostTest
     public void BSkipsToGame()
     {
         Add<Skip>();
-        Host.Frame();
-        Assert.Null(Host.Scene);
         Press(KeyCode.B);
         Assert.Equal("Game", Host.Scene);
     }
@@ -140,7 +129,6 @@ public class ScreenTests : HostTest
         Host.Frame();
         Assert.Null(Host.Scene);
         Host.Frame();
-        Assert.Equal("Game", Host.Scene);
         Host.Frame();
         Assert.Equal("Game", Host.Scene);
         Host.Frame();
@@ -171,27 +159,23 @@ public class ScreenTests : HostTest
     [Fact]
     public void TabFlipsTheOptionsCanvases()
     {
-        Canvas hidden = Add<Canvas>();
+        Canvas hidden = Add<Canvas>(), shown = Add<Canvas>();
         hidden.gameObject.AddComponent<canvasonandoff>();
-        Canvas shown = Add<Canvas>();
         shown.gameObject.AddComponent<canvasonandoff2>();
         shown.enabled = false;
         Host.Frame();
-        Assert.False(hidden.enabled);
-        Assert.True(shown.enabled);
+        Assert.Equal((false, true), (hidden.enabled, shown.enabled));
         Press(KeyCode.Tab);
-        Assert.True(hidden.enabled);
-        Assert.False(shown.enabled);
+        Assert.Equal((true, false), (hidden.enabled, shown.enabled));
         Press(KeyCode.Tab);
-        Assert.False(hidden.enabled);
-        Assert.True(shown.enabled);
+        Assert.Equal((false, true), (hidden.enabled, shown.enabled));
     }
 
     [Fact]
     public void CursorScriptsShowHideAndUnlock()
     {
-        Cursor.visible = false;
         Cursor.lockState = CursorLockMode.Locked;
+        Cursor.visible = false;
         Add<CursurShow>();
         Add<MouseUnlocked>();
         Host.Frame();

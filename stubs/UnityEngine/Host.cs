@@ -2,6 +2,7 @@
 // (the scene's objects, this frame's input, the frame loop and its messages). Only the tests and the
 // example call Host; the game's scripts never do.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -18,44 +19,28 @@ namespace UnityEngine
         public static Vector2 Scroll;
 
         public static float DeltaTime = 0.02f;
-        // The scene that a script asked for, and whether it asked to quit.
+        // The scene that a script asked for, and whether one asked to quit.
         public static string Scene;
         public static bool QuitAsked;
 
         public static void Frame()
         {
-            List<MonoBehaviour> live = new List<MonoBehaviour>();
-            foreach (GameObject each in objects)
+            List<MonoBehaviour> live = Live<MonoBehaviour>();
+            foreach (MonoBehaviour each in live.FindAll(b => !b.awoken))
             {
-                if (each.activeInHierarchy)
-                {
-                    live.AddRange(each.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
-                }
+                each.awoken = true;
+                Send(each, "Awake");
             }
-            foreach (MonoBehaviour each in live)
+            foreach (MonoBehaviour each in live.FindAll(b => !b.started && b.enabled && !b.destroyed))
             {
-                if (!each.awoken && !each.destroyed)
-                {
-                    each.awoken = true;
-                    Send(each, "Awake");
-                }
-            }
-            foreach (MonoBehaviour each in live)
-            {
-                if (!each.started && each.enabled && !each.destroyed)
-                {
-                    each.started = true;
-                    Send(each, "Start");
-                }
+                each.started = true;
+                Send(each, "Start");
             }
             SendAll(live, "FixedUpdate");
             Triggers();
             SendAll(live, "Update");
             SendAll(live, "LateUpdate");
-            Keys.Clear();
-            Buttons.Clear();
-            Axes.Clear();
-            Scroll = Vector2.zero;
+            ClearInput();
         }
 
         // Sets a field as the scene loader would, private [SerializeField] fields included.
@@ -68,10 +53,7 @@ namespace UnityEngine
         {
             objects.Clear();
             touching.Clear();
-            Keys.Clear();
-            Buttons.Clear();
-            Axes.Clear();
-            Scroll = Vector2.zero;
+            ClearInput();
             DeltaTime = 0.02f;
             Scene = null;
             QuitAsked = false;
@@ -79,18 +61,16 @@ namespace UnityEngine
             Cursor.lockState = CursorLockMode.None;
         }
 
-        internal static List<Collider> Colliders()
+        static void ClearInput()
         {
-            List<Collider> colliders = new List<Collider>();
-            foreach (GameObject each in objects)
-            {
-                if (each.activeInHierarchy)
-                {
-                    colliders.AddRange(each.components.FindAll(c => c is Collider).ConvertAll(c => (Collider)c));
-                }
-            }
-            return colliders;
+            Keys.Clear();
+            Buttons.Clear();
+            Axes.Clear();
+            Scroll = Vector2.zero;
         }
+
+        // The components of type T on active objects.
+        internal static List<T> Live<T>() => objects.FindAll(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
         internal static void Send(Component target, string message, params object[] args)
         {
@@ -100,12 +80,9 @@ namespace UnityEngine
 
         static void SendAll(List<MonoBehaviour> behaviours, string message)
         {
-            foreach (MonoBehaviour each in behaviours)
+            foreach (MonoBehaviour each in behaviours.FindAll(b => b.started && b.enabled && !b.destroyed))
             {
-                if (each.started && each.enabled && !each.destroyed)
-                {
-                    Send(each, message);
-                }
+                Send(each, message);
             }
         }
 
@@ -113,13 +90,13 @@ namespace UnityEngine
         // collider sends none.
         static void Triggers()
         {
-            List<Collider> colliders = Colliders();
+            List<Collider> colliders = Live<Collider>();
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Collider a = colliders[i], b = colliders[j];
+                    (Collider a, Collider b) = (colliders[i], colliders[j]);
                     if ((a.isTrigger || b.isTrigger) && a.Overlaps(b))
                     {
                         now.Add((a, b));
@@ -131,29 +108,23 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach ((Collider a, Collider b) in touching)
+            foreach ((Collider a, Collider b) in touching.Except(now))
             {
-                if (!now.Contains((a, b)))
-                {
-                    SendPair(a, b, "OnTriggerExit");
-                }
+                SendPair(a, b, "OnTriggerExit");
             }
             touching = now;
         }
 
         static void SendPair(Collider a, Collider b, string message)
         {
-            SendTo(a.gameObject, message, b);
-            SendTo(b.gameObject, message, a);
-        }
-
-        static void SendTo(GameObject target, string message, Collider other)
-        {
-            foreach (Component each in target.components.ToArray())
+            foreach ((Collider to, Collider other) in new[] { (a, b), (b, a) })
             {
-                if (each is MonoBehaviour behaviour && behaviour.enabled && !behaviour.destroyed && !other.destroyed)
+                foreach (MonoBehaviour each in to.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
-                    Send(behaviour, message, other);
+                    if (each.enabled && !each.destroyed && !other.destroyed)
+                    {
+                        Send(each, message, other);
+                    }
                 }
             }
         }

@@ -2,6 +2,7 @@
 // without Unity: game objects, components and the transform hierarchy. Not Unity's own code.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -22,31 +23,17 @@ namespace UnityEngine
                 component.gameObject.components.Remove(component);
                 return;
             }
-            GameObject gameObject = (GameObject)obj;
-            Host.objects.Remove(gameObject);
-            gameObject.transform.parent?.children.Remove(gameObject.transform);
-            foreach (Component each in gameObject.components)
-            {
-                each.destroyed = true;
-            }
-            foreach (Transform child in gameObject.transform.children.ToArray())
+            Transform transform = ((GameObject)obj).transform;
+            Host.objects.Remove(transform.gameObject);
+            transform.parent = null;
+            transform.gameObject.components.ForEach(c => c.destroyed = true);
+            foreach (Transform child in transform.children.ToArray())
             {
                 Destroy(child.gameObject);
             }
         }
 
-        public static T FindAnyObjectByType<T>() where T : Object
-        {
-            foreach (GameObject each in Host.objects)
-            {
-                T found = each.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
+        public static T FindAnyObjectByType<T>() where T : Object => Host.Live<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
@@ -86,44 +73,12 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (Component each in components)
-            {
-                if (each is T found)
-                {
-                    return found;
-                }
-            }
-            return default;
-        }
+        public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T found = t.gameObject.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default;
-        }
+        public T GetComponentInParent<T>() where T : class => GetComponent<T>() ?? transform.parent?.gameObject.GetComponentInParent<T>();
 
-        public T GetComponentInChildren<T>()
-        {
-            T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
-            {
-                if (found != null)
-                {
-                    break;
-                }
-                found = child.gameObject.GetComponentInChildren<T>();
-            }
-            return found;
-        }
+        public T GetComponentInChildren<T>() where T : class =>
+            GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(found => found != null);
     }
 
     public class Component : Object
@@ -133,9 +88,9 @@ namespace UnityEngine
         public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+        public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
+        public T GetComponentInParent<T>() where T : class => gameObject.GetComponentInParent<T>();
+        public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
     }
 
     public class Behaviour : Component
@@ -156,19 +111,14 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Quaternion localRotation { get; set; } = Quaternion.identity;
 
-        // Keeps the world position and rotation, as Unity's parent setter does.
         public Transform parent
         {
             get => parentTransform;
             set
             {
-                Vector3 worldPosition = position;
-                Quaternion worldRotation = rotation;
                 parentTransform?.children.Remove(this);
                 parentTransform = value;
                 value?.children.Add(this);
-                position = worldPosition;
-                rotation = worldRotation;
             }
         }
 
@@ -178,14 +128,9 @@ namespace UnityEngine
             set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
         }
 
-        public Quaternion rotation
-        {
-            get => parent == null ? localRotation : parent.rotation * localRotation;
-            set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
-        }
+        public Quaternion rotation => parent == null ? localRotation : parent.rotation * localRotation;
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
     public class TooltipAttribute : Attribute

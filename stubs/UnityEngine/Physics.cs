@@ -96,7 +96,7 @@ namespace UnityEngine
         {
             RaycastHit hit = default;
             float nearest = float.MaxValue;
-            foreach (Collider each in Host.Colliders())
+            foreach (Collider each in Host.Live<Collider>())
             {
                 float t = each.Enter(a, b);
                 if (t >= 0 && t < nearest && (layerMask & 1 << each.gameObject.layer) != 0)
