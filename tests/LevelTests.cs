@@ -125,6 +125,19 @@ public class LevelTests : HostTest
     }
 
     [Fact]
+    public void AnEnemyAtItsWaypointPicksANewOne()
+    {
+        PlayerAt(50);
+        Vector3 first = agent.destination;
+        enemy.transform.position = first;
+        for (int i = 0; i < 20 && agent.destination.Equals(first); i++)
+        {
+            Host.Frame();
+        }
+        Assert.NotEqual(first, agent.destination);
+    }
+
+    [Fact]
     public void EnemyKeepsChasingToTheEscapeDistanceAndUsesBookDistancesAfterTheSpeedUp()
     {
         PlayerAt(5);

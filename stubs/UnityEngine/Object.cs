@@ -86,7 +86,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public T GetComponentInParent<T>() where T : class => gameObject.GetComponentInParent<T>();
