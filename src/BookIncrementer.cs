@@ -11,6 +11,8 @@ public class BookIncrementer : MonoBehaviour
     public TMP_Text dialogueText;
 
     public int currenLine;
+    // E as pressed in Update, and whether it counts in this physics step's trigger calls.
+    bool pressedE, pressedEThisStep;
 
 
     // Start is called before the first frame update
@@ -32,8 +34,20 @@ public class BookIncrementer : MonoBehaviour
             currenLine=15;
             this.NextLine();
         }
+        // The next physics step may come frames later, so the press is kept until it.
+        if (Input.GetKeyDown(KeyCode.E))
+        {
+            pressedE = true;
+        }
         
         
+    }
+
+    void FixedUpdate()
+    {
+        // The press counts in one step only, so a book is not taken twice before its destroy.
+        pressedEThisStep = pressedE;
+        pressedE = false;
     }
 
     void OnTriggerStay(Collider other)
@@ -42,7 +56,7 @@ public class BookIncrementer : MonoBehaviour
         if (other.tag == "Book")
         {
             Debug.Log("Book tag found");
-            if (Input.GetKeyDown(KeyCode.E))
+            if (pressedEThisStep)
             {
                 Debug.Log("E on boook");
                 // Advances the text, removes the book, then hides the pick-up prompt directly.

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class Delete : MonoBehaviour
 {
+    // M as pressed in Update, and whether it counts in this physics step's trigger calls.
+    bool pressedM, pressedMThisStep;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -11,7 +14,17 @@ public class Delete : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        // The next physics step may come frames later, so the press is kept until it.
+        if (Input.GetKeyDown(KeyCode.M))
+        {
+            pressedM = true;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        pressedMThisStep = pressedM;
+        pressedM = false;
     }
 
     /// <summary>
@@ -23,7 +36,7 @@ public class Delete : MonoBehaviour
         if (other.tag == "deletable")
         {
             Debug.Log("Book tag found");
-            if (Input.GetKeyDown(KeyCode.M))
+            if (pressedMThisStep)
             {
                 Debug.Log("E on boook");
                 Destroy(other.gameObject);

@@ -14,10 +14,10 @@ public class Zoom : MonoBehaviour
     private void Awake()
     {
         camera = GetComponent<Camera>();
-        if (camera)
+        if (camera && currentZoom < 1)
         {
-            // The camera's own FOV becomes the unzoomed value, replacing the inspector value.
-            defaultFOV = camera.fieldOfView;
+            // The camera's own FOV, with currentZoom taken out, becomes the unzoomed value, replacing the inspector value.
+            defaultFOV = (camera.fieldOfView - maxZoomFOV * currentZoom) / (1 - currentZoom);
         }
     }
 

@@ -72,9 +72,19 @@ public class LevelTests : HostTest
         Host.Frame();
         Assert.Equal("0", story.dialogueText.text);
         Press(KeyCode.E);
+        Host.Frame();
         Assert.Equal("1", story.dialogueText.text);
         Assert.False(book);
         Assert.False(prompt.activeSelf);
+        // A press in a frame with no physics step is kept, and one in a frame with two steps takes one line.
+        foreach (int steps in new[] { 0, 2 })
+        {
+            Box("Book", new Vector3(0.5f, 0, 0));
+            Host.Keys.Add(KeyCode.E);
+            Host.Frame(steps);
+            Host.Frame();
+        }
+        Assert.Equal("3", story.dialogueText.text);
     }
 
     [Fact]
@@ -84,6 +94,7 @@ public class LevelTests : HostTest
         Box("Other", new Vector3(0.5f, 0, 0));
         Host.Frame();
         Press(KeyCode.E);
+        Host.Frame();
         Assert.Equal("0", story.dialogueText.text);
         Assert.NotNull(GameObject.FindWithTag("Book"));
     }

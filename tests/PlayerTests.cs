@@ -59,6 +59,7 @@ public class PlayerTests : HostTest
         Host.Frame();
         Assert.Equal(1, jumps);
         Object.Destroy(check);
+        Host.Frame();
         Host.Buttons.Add("Jump");
         Host.Frame();
         Assert.Equal(2, jumps);
@@ -129,7 +130,9 @@ public class PlayerTests : HostTest
         BoxCollider wall = Box("Wall", new Vector3(-0.5f, 0, 0), false);
         Host.Frame();
         Assert.True(crate);
-        Press(KeyCode.M);
+        Host.Keys.Add(KeyCode.M);
+        Host.Frame(0);
+        Host.Frame();
         Assert.False(crate);
         Assert.True(wall);
     }

@@ -11,6 +11,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        internal static readonly List<Object> doomed = new List<Object>();
 
         // This frame's input, cleared after the frame.
         public static readonly HashSet<KeyCode> Keys = new HashSet<KeyCode>();
@@ -23,7 +24,8 @@ namespace UnityEngine
         public static string Scene;
         public static bool QuitAsked;
 
-        public static void Frame()
+        // A frame runs this many physics steps (FixedUpdate, then the trigger messages) before Update.
+        public static void Frame(int steps = 1)
         {
             List<MonoBehaviour> live = Live<MonoBehaviour>();
             foreach (MonoBehaviour each in live.FindAll(b => !b.awoken))
@@ -36,10 +38,15 @@ namespace UnityEngine
                 each.started = true;
                 Send(each, "Start");
             }
-            SendAll(live, "FixedUpdate");
-            Triggers();
+            for (int step = 0; step < steps; step++)
+            {
+                SendAll(live, "FixedUpdate");
+                Triggers();
+            }
             SendAll(live, "Update");
             SendAll(live, "LateUpdate");
+            doomed.ForEach(Object.DestroyNow);
+            doomed.Clear();
             ClearInput();
         }
 
@@ -53,6 +60,7 @@ namespace UnityEngine
         {
             objects.Clear();
             touching.Clear();
+            doomed.Clear();
             ClearInput();
             DeltaTime = 0.02f;
             Scene = null;
@@ -86,7 +94,7 @@ namespace UnityEngine
             }
         }
 
-        // Enter on the first overlapping frame, Stay on each, Exit on the first frame apart; a destroyed
+        // Enter on the first overlapping step, Stay on each, Exit on the first step apart; a destroyed
         // collider sends none.
         static void Triggers()
         {

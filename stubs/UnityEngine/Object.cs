@@ -15,7 +15,10 @@ namespace UnityEngine
         // As in Unity, a destroyed object counts as false.
         public static implicit operator bool(Object obj) => (object)obj != null && !obj.destroyed;
 
-        public static void Destroy(Object obj)
+        // As in Unity, the object goes at the end of the frame.
+        public static void Destroy(Object obj) => Host.doomed.Add(obj);
+
+        internal static void DestroyNow(Object obj)
         {
             obj.destroyed = true;
             if (obj is Component component)
@@ -29,7 +32,7 @@ namespace UnityEngine
             transform.gameObject.components.ForEach(c => c.destroyed = true);
             foreach (Transform child in transform.children.ToArray())
             {
-                Destroy(child.gameObject);
+                DestroyNow(child.gameObject);
             }
         }
 
