@@ -56,8 +56,7 @@ public class Enemy : MonoBehaviour
         // Chasing needs both range and a clear line of sight; losing either sends the agent back
         // to its waypoint.
         if (distance < currentChaseDist && playerSighted ) {
-            Vector3 pos = playerReference.transform.position;
-            agent.SetDestination(pos);
+            agent.SetDestination(playerReference.transform.position);
             this.ChasePlayer(true);
         }
         else {
