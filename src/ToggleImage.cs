@@ -13,7 +13,7 @@ public class ToggleImage : MonoBehaviour
     public Sprite newSprite2;
     public Sprite newSprite3;
     public Sprite newSprite4;
-    private int x;
+    private int step;
 
     // Start is called before the first frame update
     void Start()
@@ -24,28 +24,28 @@ public class ToggleImage : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // x counts presses; only one step runs per frame, so one press advances one image.
-        if(x == 0){
+        // step counts presses; only one branch runs per frame, so one press advances one image.
+        if(step == 0){
             if (Input.GetKeyDown(KeyCode.E)){
                 NewImage1();
-                x++;
+                step++;
             }
-        } else if(x == 1){
+        } else if(step == 1){
             if (Input.GetKeyDown(KeyCode.E)){
                 NewImage2();
-                x++;
+                step++;
             }
-        } else if(x == 2){
+        } else if(step == 2){
             if (Input.GetKeyDown(KeyCode.E)){
                 NewImage3();
-                x++;
+                step++;
             }
-        } else if(x == 3){
+        } else if(step == 3){
             if (Input.GetKeyDown(KeyCode.E)){
                 NewImage4();
-                x++;
+                step++;
             }
-        } else if(x == 4){
+        } else if(step == 4){
             if (Input.GetKeyDown(KeyCode.E)){
                 NewImage4();
                SceneManager.LoadScene("Game");

@@ -13,7 +13,7 @@ public class ToggleImage2 : MonoBehaviour
     /// Step counter: 0 to 2 mean that many sprites have been shown, 3 means the last sprite is
     /// showing, and 4 means leave the scene.
     /// </summary>
-    private int x;
+    private int step;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,43 +26,43 @@ public class ToggleImage2 : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.B))
         {
             // Checked before the chain, so the scene loads on this same frame.
-            x = 4;
+            step = 4;
         }
-        if (x == 0)
+        if (step == 0)
         {
             if (Input.GetKeyDown(KeyCode.E))
             {
                 NewImage1();
-                x = x + 1;
+                step = step + 1;
             }
         }
-        else if (x == 1)
+        else if (step == 1)
         {
             if (Input.GetKeyDown(KeyCode.E))
             {
                 NewImage2();
-                x = x + 1;
+                step = step + 1;
             }
         }
-        else if (x == 2)
+        else if (step == 2)
         {
             if (Input.GetKeyDown(KeyCode.E))
             {
                 NewImage3();
-                x = x + 1;
+                step = step + 1;
             }
         }
-        else if (x == 3)
+        else if (step == 3)
         {
             if (Input.GetKeyDown(KeyCode.E))
             {
                 // This press changes no sprite; it only ends the sequence.
-                x = x + 1;
+                step = step + 1;
             }
         }
-        else if (x == 4)
+        else if (step == 4)
         {
-            // This runs every frame while x is 4, until the scene load takes effect.
+            // This runs every frame while step is 4, until the scene load takes effect.
             Next();
         }
 
